@@ -29,8 +29,8 @@ namespace BepInEx.Configuration
     {
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
         {
-            var line = File.Exists(path) ? File.ReadLines(path).Select(l => l.Split('=')).FirstOrDefault(l => l[0].Trim() == key) : null;
-            return new() { Value = line == null ? defaultValue : (T)Convert.ChangeType(line[1].Trim(), typeof(T), CultureInfo.InvariantCulture) };
+            var pair = File.Exists(path) ? File.ReadLines(path).Select(l => l.Split('=')).FirstOrDefault(p => p[0].Trim() == key) : null;
+            return new() { Value = pair == null ? defaultValue : (T)Convert.ChangeType(pair[1].Trim(), typeof(T), CultureInfo.InvariantCulture) };
         }
     }
 
